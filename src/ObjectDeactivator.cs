@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class ObjectDeactivator : MonoBehaviour
+{
+    /// <summary>
+    /// Hides the given object. Calling it again leaves it hidden.
+    /// </summary>
+    public void Deactivate(GameObject amogus)
+    {
+        amogus.active = false;
+    }
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class TargetFollower : MonoBehaviour
+{
+    private Vector3 tp = new Vector3(0f, 0f, 0f);
+    public GameObject target;
+    void Start()
+    {
+        // tp is captured once. Position is reset to it every frame below.
+        tp = transform.position;
+    }
+
+    private void Update()
+    {
+        GetComponent<UnityEngine.AI.NavMeshAgent>().destination = target.transform.position;
+        // Speed is 5 beyond 6 units of the target and 2 within it.
+        if (Vector3.Distance(transform.position, target.transform.position) > 6f)
+        {
+            GetComponent<UnityEngine.AI.NavMeshAgent>().speed = 5;
+            transform.position = tp;
+        }
+
+        else
+        {
+            GetComponent<UnityEngine.AI.NavMeshAgent>().speed = 2;
+            transform.position = tp;
+        }
+    }
+}
