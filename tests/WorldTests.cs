@@ -3,22 +3,12 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 public class WorldTests
 {
     [Fact]
     public void BothGeneratorsPlantTheirTreesWhereTheirScriptsSay()
     {
-        Engine.scenes["world"] = () =>
-        {
-            GameObject tree = new GameObject("Tree");
-            Engine.objects.Remove(tree);
-            new GameObject("Level").AddComponent<LvlGeneration>().tree = tree.transform;
-            new GameObject("Level1").AddComponent<LvlGeneration1>().tree = tree.transform;
-        };
-        Engine.Load("world");
-        Engine.Step();
+        Play.Start("game", "wait 0.02");
         Vector3[] trees = Engine.objects.Where(o => o.name == "Tree(Clone)").Select(o => o.transform.position).ToArray();
         Vector3[] field = trees.Where(p => p.y == 0.5f).ToArray(), strip = trees.Where(p => p.y == -13).ToArray();
         Assert.Equal(35, field.Length);

@@ -44,7 +44,7 @@ namespace UnityEngine
         /// </summary>
         public static void Step(Action events = null)
         {
-            Time.now += Time.deltaTime;
+            Time.frames++;
             GameObject[] now = objects.ToArray();
             foreach (MonoBehaviour b in Scripts(now).Where(b => !b.started))
             {
@@ -219,9 +219,9 @@ namespace UnityEngine
 
     public static class Time
     {
-        internal static double now;
+        internal static int frames;
         public static readonly float deltaTime = 0.02f;
-        public static float time => (float)now;
+        public static float time => (float)(frames / 50.0);
     }
 
     public static class Random
