@@ -144,6 +144,7 @@ public class playermove2 : MonoBehaviour
             kolvoBlockKyrpych++;
             raydu -= 2;
             kolvoBlockKyrpychText.text = Convert.ToString(kolvoBlockKyrpych);
+            RyduText.text = Convert.ToString(raydu);
         }
     }
 
