@@ -37,8 +37,8 @@ public class EnemyChaser : MonoBehaviour
 
         if (other.gameObject == target)
         {
-            // Damage goes through the PlayerPrefs key healthPlayer, not playermove2.health.
-            PlayerPrefs.SetFloat("healthPlayer", PlayerPrefs.GetFloat("healthPlayer") - 45);
+            // Costs the target's playermove2 health 45.
+            target.GetComponent<playermove2>().health -= 45;
             // Sinks five units after touching the target.
             transform.position -= new Vector3(0f, 5f, 0f);
         }

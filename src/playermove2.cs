@@ -309,7 +309,7 @@ public class playermove2 : MonoBehaviour
     private void OnTriggerEnter(Collider other)
     {
         // An AI-tagged trigger costs 15 health and pushes the player back. This is separate from
-        // EnemyChaser's healthPlayer damage.
+        // EnemyChaser's own 45 damage.
         if (other.gameObject.tag == "AI")
         {
             health -= 15;
