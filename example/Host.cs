@@ -72,11 +72,7 @@ public static class Host
                     break;
             }
         }
-        catch (FormatException)
-        {
-            Console.WriteLine(Usage);
-        }
-        catch (ArgumentException)
+        catch (Exception e) when (e is FormatException || e is ArgumentException)
         {
             Console.WriteLine(Usage);
         }
@@ -153,6 +149,10 @@ public static class Host
     /// </summary>
     static void Show(string name)
     {
+        if (!Find(name))
+        {
+            return;
+        }
         foreach (GameObject o in Engine.objects.Where(o => o.name == name))
         {
             Transform t = o.transform;
@@ -162,6 +162,5 @@ public static class Host
                 + (body ? " kinematic " + body.isKinematic + " velocity " + body.velocity : "")
                 + (agent ? " agent speed " + agent.speed : ""));
         }
-        Find(name);
     }
 }

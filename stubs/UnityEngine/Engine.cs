@@ -114,7 +114,7 @@ namespace UnityEngine
 
         static IEnumerable<MonoBehaviour> Scripts(GameObject[] now)
         {
-            return now.Where(o => o.active && !o.destroyed).SelectMany(o => o.components.OfType<MonoBehaviour>());
+            return now.Where(o => o.active).SelectMany(o => o.components.OfType<MonoBehaviour>());
         }
 
         internal static MethodInfo Method(Type type, string name)
