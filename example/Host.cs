@@ -126,9 +126,14 @@ public static class Host
 
     static int Frames(string seconds) => (int)Math.Round(float.Parse(seconds) / Time.deltaTime);
 
+    /// <summary>
+    /// The first scene object of that name, shown or hidden.
+    /// </summary>
+    public static GameObject Named(string name) => Engine.objects.FirstOrDefault(o => o.name == name);
+
     static GameObject Find(string name)
     {
-        GameObject o = Engine.objects.FirstOrDefault(o => o.name == name);
+        GameObject o = Named(name);
         if (!o)
         {
             Console.WriteLine("no object named " + name);
@@ -141,7 +146,7 @@ public static class Host
     /// </summary>
     static object Arg(string text)
     {
-        return (object)Engine.objects.FirstOrDefault(o => o.name == text) ?? (object)Scenes.assets.GetValueOrDefault(text) ?? text;
+        return (object)Named(text) ?? (object)Scenes.assets.GetValueOrDefault(text) ?? text;
     }
 
     /// <summary>

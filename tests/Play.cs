@@ -33,7 +33,7 @@ static class Play
         return printed.ToString();
     }
 
-    public static GameObject Get(string name) => Engine.objects.FirstOrDefault(o => o.name == name);
+    public static GameObject Get(string name) => Host.Named(name);
 
     public static T Get<T>(string name) => Get(name).GetComponent<T>();
 
