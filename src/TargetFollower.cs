@@ -7,7 +7,7 @@ public class TargetFollower : MonoBehaviour
     public GameObject target;
     void Start()
     {
-        // tp is captured once. Position is reset to it every frame below.
+        // tp is captured here and kept up to date below as the agent walks.
         tp = transform.position;
     }
 
@@ -18,13 +18,13 @@ public class TargetFollower : MonoBehaviour
         if (Vector3.Distance(transform.position, target.transform.position) > 6f)
         {
             GetComponent<UnityEngine.AI.NavMeshAgent>().speed = 5;
-            transform.position = tp;
+            tp = transform.position;
         }
 
         else
         {
             GetComponent<UnityEngine.AI.NavMeshAgent>().speed = 2;
-            transform.position = tp;
+            tp = transform.position;
         }
     }
 }

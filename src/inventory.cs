@@ -33,7 +33,7 @@ public class inventory : MonoBehaviour
         // On mouse release, the dragged sprite is dropped into the slot last set by ItemDetect.
         if (Input.GetMouseButtonUp(0))
         {
-            if (currentItem.GetComponent<Image>() == null)
+            if (currentItem.GetComponent<Image>().sprite == null)
             {
                 currentItem.GetComponent<Image>().sprite = spriteBuffer.GetComponent<Image>().sprite;
                 spriteBuffer.GetComponent<Image>().sprite = null;

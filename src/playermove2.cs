@@ -183,7 +183,7 @@ public class playermove2 : MonoBehaviour
             {
                 if (Input.GetKey(KeyCode.E))
                 {
-                    hit.collider.gameObject.transform.position = head.transform.position * 2f;
+                    hit.collider.gameObject.transform.position = head.transform.position + head.transform.forward * 2f;
                     hit.collider.gameObject.GetComponent<Rigidbody>().isKinematic = true;
                 }
 
@@ -195,7 +195,7 @@ public class playermove2 : MonoBehaviour
 
                 if (isTake)
                 {
-                    hit.collider.gameObject.transform.position = head.transform.position * 2f;
+                    hit.collider.gameObject.transform.position = head.transform.position + head.transform.forward * 2f;
                     hit.collider.gameObject.GetComponent<Rigidbody>().isKinematic = true;
                 }
 

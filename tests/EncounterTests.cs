@@ -39,13 +39,13 @@ public class EncounterTests
     }
 
     [Fact]
-    public void TheFollowerSlowsWithinSixUnitsAndStaysAtItsSpot()
+    public void TheFollowerWalksToItsTargetAndSlowsWithinSixUnits()
     {
         Play.Start("game", "wait 0.1");
         Assert.Equal(5, Play.Get<NavMeshAgent>("Follower").speed);
+        Play.Near(new Vector3(0, 1, -7.5f), Play.Get("Follower").transform.position);
         Play.Do("hold S 0.5");
         Assert.Equal(2, Play.Get<NavMeshAgent>("Follower").speed);
-        Assert.True(Vector3.Distance(new Vector3(0, 1, -8), Play.Get("Follower").transform.position) <= 5 * Time.deltaTime);
     }
 
     [Fact]

@@ -91,7 +91,7 @@ public class GatheringTests
         Play.Do("press F");
         Assert.False(Play.Get<Rigidbody>("Block").isKinematic);
         Play.Do("hold E 0.1");
-        Play.Near(new Vector3(0, 3.2f, 0), Play.Get("Block").transform.position);
+        Play.Near(new Vector3(0, 1.6f, 2), Play.Get("Block").transform.position);
     }
 
     [Fact]
