@@ -5,8 +5,8 @@ public class ObjectDeactivator : MonoBehaviour
     /// <summary>
     /// Hides the given object. Calling it again leaves it hidden.
     /// </summary>
-    public void Deactivate(GameObject amogus)
+    public void Deactivate(GameObject objectToHide)
     {
-        amogus.active = false;
+        objectToHide.active = false;
     }
 }

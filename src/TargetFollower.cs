@@ -3,12 +3,12 @@ using UnityEngine.UI;
 
 public class TargetFollower : MonoBehaviour
 {
-    private Vector3 tp = new Vector3(0f, 0f, 0f);
+    private Vector3 lastPosition = new Vector3(0f, 0f, 0f);
     public GameObject target;
     void Start()
     {
-        // tp is captured here and kept up to date below as the agent walks.
-        tp = transform.position;
+        // lastPosition is captured here and kept up to date below as the agent walks.
+        lastPosition = transform.position;
     }
 
     private void Update()
@@ -18,13 +18,13 @@ public class TargetFollower : MonoBehaviour
         if (Vector3.Distance(transform.position, target.transform.position) > 6f)
         {
             GetComponent<UnityEngine.AI.NavMeshAgent>().speed = 5;
-            tp = transform.position;
+            lastPosition = transform.position;
         }
 
         else
         {
             GetComponent<UnityEngine.AI.NavMeshAgent>().speed = 2;
-            tp = transform.position;
+            lastPosition = transform.position;
         }
     }
 }

@@ -62,13 +62,13 @@ public class inventory : MonoBehaviour
     /// <summary>
     /// Starts a drag by moving the slot's sprite into the buffer and emptying the slot.
     /// </summary>
-    public void DragItem(GameObject mySprite)
+    public void DragItem(GameObject slot)
     {
         if(currentItem.GetComponent<Image>() != null)
         {
-            spriteBuffer.GetComponent<Image>().sprite = mySprite.GetComponent<Image>().sprite;
+            spriteBuffer.GetComponent<Image>().sprite = slot.GetComponent<Image>().sprite;
             spriteBuffer.active = true;
-            mySprite.GetComponent<Image>().sprite = null;
+            slot.GetComponent<Image>().sprite = null;
         }
  
     }
