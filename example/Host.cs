@@ -146,7 +146,7 @@ public static class Host
     /// </summary>
     static object Arg(string text)
     {
-        return (object)Named(text) ?? (object)Scenes.assets.GetValueOrDefault(text) ?? text;
+        return Named(text) ?? (object)Scenes.assets.GetValueOrDefault(text) ?? text;
     }
 
     /// <summary>
