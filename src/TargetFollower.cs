@@ -3,12 +3,12 @@ using UnityEngine.UI;
 
 public class TargetFollower : MonoBehaviour
 {
-    private Vector3 lastPosition = new Vector3(0f, 0f, 0f);
+    private Vector3 startPosition = new Vector3(0f, 0f, 0f);
     public GameObject target;
     void Start()
     {
-        // lastPosition is captured here and kept up to date below as the agent walks.
-        lastPosition = transform.position;
+        // The spot the follower starts from; it walks freely from there, so nothing reads it.
+        startPosition = transform.position;
     }
 
     private void Update()
@@ -18,13 +18,11 @@ public class TargetFollower : MonoBehaviour
         if (Vector3.Distance(transform.position, target.transform.position) > 6f)
         {
             GetComponent<UnityEngine.AI.NavMeshAgent>().speed = 5;
-            lastPosition = transform.position;
         }
 
         else
         {
             GetComponent<UnityEngine.AI.NavMeshAgent>().speed = 2;
-            lastPosition = transform.position;
         }
     }
 }
